@@ -105,10 +105,11 @@ public static class Program
 		var keys = words.Where(w => !"=+*".Any(w.Contains)).ToList();
 		var axes = words.Where(w => w.Contains('=')).Select(w => w.Split('='))
 			.ToDictionary(p => p[0], p => float.Parse(p[1], CultureInfo.InvariantCulture));
+		var contacts = words.Where(w => w.Contains('+')).Select(w => w.Split('+')).ToList();
 		int times = words.Where(w => w[0] == '*').Select(w => int.Parse(w.Substring(1))).LastOrDefault(1);
 		for (int i = 0; i < times && !Engine.quit; i++)
 		{
-			foreach (var pair in words.Where(w => w.Contains('+')).Select(w => w.Split('+')))
+			foreach (var pair in contacts)
 				if (GameObject.Find(pair[0]) is GameObject a && GameObject.Find(pair[1]) is GameObject b)
 					Engine.Contact(a, b);
 			Engine.Frame(keys, axes);

@@ -34,8 +34,8 @@ namespace UnityEngine
 			Input.Set(keys, axes);
 			Time.time += Time.deltaTime;
 			Wake();
-			foreach (var b in Behaviours().Where(b => b.started))
-				if (Alive(b)) Send(b, "Update");
+			foreach (var b in Behaviours().Where(b => b.started && Alive(b)))
+				Send(b, "Update");
 			foreach (var body in Active.Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null).ToList())
 				body.transform.position += body.velocity * Time.deltaTime;
 			if (next != null) Load();
