@@ -7,25 +7,25 @@ public class random : MonoBehaviour
 
 	void Start()
 	{
-		List<GameObject> rng = new List<GameObject>();
+		List<GameObject> toys = new List<GameObject>();
 
-		rng.Add(GameObject.Find("donut"));
-		rng.Add(GameObject.Find("flamingo"));
-		rng.Add(GameObject.Find("watermelon"));
+		toys.Add(GameObject.Find("donut"));
+		toys.Add(GameObject.Find("flamingo"));
+		toys.Add(GameObject.Find("watermelon"));
 
 		// Shuffle by swapping each slot with itself or a later slot.
-		for (int i = 0; i < rng.Count; i++)
+		for (int i = 0; i < toys.Count; i++)
 		{
-			GameObject gameobject = rng[i];
-			int randomIndex = Random.Range(i, rng.Count);
-			rng[i] = rng[randomIndex];
-			rng[randomIndex] = gameobject;
+			GameObject toy = toys[i];
+			int randomIndex = Random.Range(i, toys.Count);
+			toys[i] = toys[randomIndex];
+			toys[randomIndex] = toy;
 		}
 
 		// All but the last shuffled toy are hidden, leaving one random toy.
-		for (int i = 0; i < rng.Count-1; i++)
+		for (int i = 0; i < toys.Count-1; i++)
         {
-			rng[i].SetActive(false);
+			toys[i].SetActive(false);
         }
 	}
 
