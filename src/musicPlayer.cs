@@ -4,9 +4,9 @@ public class musicPlayer : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		GameObject[] musicPlayer = GameObject.FindGameObjectsWithTag("Music");
+		GameObject[] musicPlayers = GameObject.FindGameObjectsWithTag("Music");
 		// Keeps a single music player across scene loads; later copies destroy themselves.
-		if (musicPlayer.Length>1)
+		if (musicPlayers.Length>1)
         {
 			Destroy(this.gameObject);
         }
