@@ -36,7 +36,7 @@ namespace UnityEngine
 			Wake();
 			foreach (var b in Behaviours().Where(b => b.started && Alive(b)))
 				Send(b, "Update");
-			foreach (var body in Active.Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null).ToList())
+			foreach (var body in Active.Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null))
 				body.transform.position += body.velocity * Time.deltaTime;
 			if (next != null) Load();
 		}
